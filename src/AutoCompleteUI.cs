@@ -23,7 +23,11 @@ public class AutoCompleteUI : MonoBehaviour {
 		inter.gameObject.SetActive(false);
 	}
 
+	/// <summary>
+	/// Not while the game is over: auto complete is running or the game is won.
+	/// </summary>
 	public static void Show(){
+		if(GameManger.gameOver) return;
 		inter.gameObject.SetActive(true);
 	}
 }

@@ -113,6 +113,8 @@ public class GameUI : MonoBehaviour {
 	{
 		inter.youWinLabel.gameObject.SetActive(true);
 		ADManger.ShowInterstitial();
+		ADManger.Show();
+		NativeManger.ReportScore(GameManger.gameScore);
 	}
 
 	public static void ShowNoValid()

@@ -35,6 +35,7 @@ public class InitGame : MonoBehaviour
 		ADManger.inter.Init();
 		UMengManger.inter.Init();
 		RateManger.inter.Init();
+		NativeManger.inter.Init();
 		Application.LoadLevel("Game");
 		AndroidNative.enableImmersiveMode();
 	}

@@ -66,10 +66,12 @@ public class MenuUI : MonoBehaviour {
 	
 	private void newGameButton_OnClick(GameObject go){
 		GameManger.NewGame();
+		RateManger.AddNumber();
 		AudionManger.inter.Play("sdk_card_04");
 	}
 	
 	private void gameCenterButton_OnClick(GameObject go){
+		NativeManger.ShowLeaderBoard();
 	}
 	
 	private void promptButton_OnClick(GameObject go){

@@ -133,12 +133,13 @@ public class PokerObject:MonoBehaviour{
 					addScore=true;
 				}
 			}else addScore=true;
+			QueueType fromType=queue.type;
 			if(GameManger.SwitchQueue(tempList, q)){
 				// After a successful move, only moveNumber and the score change here; undo history
 				// is not written in this method.
 				queue.EndDragChildPosition();
 				GameManger.moveNumber++;
-				AddScore(tempList,q,addScore);
+				AddScore(tempList,q,addScore,fromType);
 				return;
 			}
 		}
@@ -175,10 +176,11 @@ public class PokerObject:MonoBehaviour{
 					addScore=true;
 				}
 			}else addScore=true;
+			QueueType fromType=queue.type;
 			Queue newQueue=GameManger.AutoSwitch(tempList);
 			if(newQueue!=null){
 				GameManger.moveNumber++;
-				AddScore(tempList,newQueue,addScore);
+				AddScore(tempList,newQueue,addScore,fromType);
 				AudionManger.inter.Play("UI Toggle Voice Tripe Note Enable (stereo)");
 			}else{
 				AudionManger.inter.Play("UI Click Deep (mono)");
@@ -189,10 +191,11 @@ public class PokerObject:MonoBehaviour{
 	}
 	/// <summary>
 	/// Score rule: a move from the stock costs 2, a tableau move that uncovers a card or empties
-	/// the pile gives 2 per card moved, and a move to the foundation gives 10.
+	/// the pile gives 2 per card moved, and a move to the foundation gives 10. fromType is the type
+	/// of the pile the cards left, taken before the move sets queue to the target pile.
 	/// </summary>
-	private void AddScore(List<PokerObject> pokerObjs,Queue targetQueue,bool addScore){
-		if(queue.type==QueueType.CardsQueue){
+	private void AddScore(List<PokerObject> pokerObjs,Queue targetQueue,bool addScore,QueueType fromType){
+		if(fromType==QueueType.CardsQueue){
 			GameManger.gameScore-=2;
 		}else{
 			if(targetQueue.type==QueueType.BQueue){
