@@ -25,7 +25,7 @@ public class JobTests : Table
 		for (int i = 0; i < 7; i++)
 		{
 			Assert.Equal(i + 1, Pile("B" + i).pokerCount);
-			Assert.Equal(1, Pile("B" + i).getAllOpenPokers.Count);
+			Assert.Single(Pile("B" + i).getAllOpenPokers);
 			Assert.True(Pile("B" + i).lastPoker.isOpen);
 		}
 		Assert.Equal(24, Pile("Stock").pokerCount);
