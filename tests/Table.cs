@@ -20,9 +20,11 @@ public abstract class Table : IDisposable
 		Host.Start(false, 1);
 	}
 
+	/// <summary>The engine prints what the game's code throws and plays on; no test may see one.</summary>
 	public void Dispose()
 	{
 		Console.SetOut(console);
+		Assert.DoesNotContain("Exception:", Printed);
 	}
 
 	protected string Printed { get { return output.ToString(); } }

@@ -120,12 +120,10 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool loop;
 		public bool mute;
-		public bool isPlaying;
 
 		public void Play()
 		{
-			isPlaying = clip != null;
-			if (isPlaying) Console.WriteLine("Audio: play " + clip.name + (loop ? " (loop)" : "") + (mute ? " (muted)" : ""));
+			if (clip != null) Console.WriteLine("Audio: play " + clip.name + (loop ? " (loop)" : "") + (mute ? " (muted)" : ""));
 		}
 
 		public void PlayOneShot(AudioClip one)
