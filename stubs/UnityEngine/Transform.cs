@@ -30,10 +30,9 @@ namespace UnityEngine
 				Vector3 scale = lossyScale;
 				if (_parent != null) _parent.children.Remove(this);
 				_parent = value;
-				if (value == null) return;
-				value.children.Add(this);
-				localPosition = value.InverseTransformPoint(world);
-				localScale = Vector3.Divide(scale, value.lossyScale);
+				if (value != null) value.children.Add(this);
+				localPosition = value == null ? world : value.InverseTransformPoint(world);
+				localScale = value == null ? scale : Vector3.Divide(scale, value.lossyScale);
 			}
 		}
 
