@@ -33,6 +33,9 @@ public static class Host
 		UnityEngine.Screen.orientation = ScreenOrientation.Portrait;
 		Scenes.Register();
 		Application.LoadLevel("Init");
+		Engine.Frame();
+		// On a phone the engine sends a not-paused callback once the first scene is awake.
+		Engine.SendToAll("OnApplicationPause", false);
 		while (Engine.loadedLevel != "Game") Engine.Frame();
 		Frames(1);
 	}
@@ -170,7 +173,7 @@ public static class Host
 		if (ui.noValidMove.gameObject.activeSelf) visible.Add("No valid move");
 		s.Append("Visible: " + string.Join(", ", visible) + "\n");
 		Prompt prompt = gm.promptTween.GetComponent<Prompt>();
-		if (prompt.gameObject.activeInHierarchy)
+		if (prompt.gameObject.activeInHierarchy && prompt.targetQueue != null)
 		{
 			IEnumerable<string> ghosts = prompt.Children().Where(g => g.activeSelf).Select(g => g.GetComponent<UISprite>().spriteName);
 			s.Append("Hint: " + string.Join(" ", ghosts) + " -> " + prompt.targetQueue.name + "\n");

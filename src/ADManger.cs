@@ -97,11 +97,10 @@ public class ADManger : MonoBehaviour {
 
 	void OnLevelWasLoaded()
 	{
-		// Recreates the banner after a scene load if Init did not create one.
+		// Sets the ads up after a scene load if Init did not, with the same date and network gating.
 		if(banner1 == null)
 		{
-			// Create Bottom Banner
-			banner1 = GoogleMobileAd.CreateAdBanner(TextAnchor.LowerCenter,GADBannerSize.SMART_BANNER);
+			Init();
 		}
 	}
 
@@ -114,9 +113,10 @@ public class ADManger : MonoBehaviour {
 			return;
 		}
 
-		// A load is started before every show.
+		// Only a loaded ad is shown; a load is started after every show, for the next one.
+		if(inter.IsInterstisialsAdReady)
+			GoogleMobileAd.ShowInterstitialAd();
 		GoogleMobileAd.LoadInterstitialAd();
-		GoogleMobileAd.ShowInterstitialAd();
 
 	}
 

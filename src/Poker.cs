@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Plain card data: a face id, a suit type and a face-up flag.
 /// </summary>
-[SerializeField]
+[System.Serializable]
 public class Poker
 {
 	public int id;

@@ -19,6 +19,7 @@ public class Prompt:MonoBehaviour{
 		tp.gameObject.AddComponent<Prompt>();
 		Prompt prompt=tp.GetComponent<Prompt>();
 		prompt.promptParent=tp;
+		prompt.lightFlash=GameManger.inter.cardsQueue.GetComponentInChildren<TweenColor>(true);
 		prompt.SetPrompt(pokers,targetQ);
 		return tp;
 	}

@@ -20,10 +20,14 @@ public class StartScene : MonoBehaviour {
 				AndroidJavaObject cp=new AndroidJavaClass("com.jcyggame.crosspromotion.ZYCrossPromotion");
 				activity.Call("runOnUiThread",new AndroidJavaRunnable(()=>{
 					if(cp.CallStatic<bool>("onBackPressed")){
+						cp.Dispose();
 						return;
 					}
 					cp.CallStatic("showExitCP");
+					cp.Dispose();
 				}));
+				activity.Dispose();
+				jc.Dispose();
 				
 	
 			}

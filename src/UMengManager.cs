@@ -4,7 +4,7 @@ using Umeng;
 public class UmengManager : MonoBehaviour {
     
     /// <summary>
-    /// Starts true because Awake already resumed, so the first pause callback pauses.
+    /// Starts true because Awake already resumed, so a pause is due next.
     /// </summary>
     private bool isPause = true;
     
@@ -15,9 +15,11 @@ public class UmengManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Unity's pause flag is not read. Each call simply alternates between pause and resume.
+    /// Alternates between pause and resume; a callback whose flag is not the one due, such as
+    /// the not-paused one at startup, is skipped.
     /// </summary>
-    void OnApplicationPause() {
+    void OnApplicationPause(bool pause) {
+        if (pause != isPause) return;
         if (isPause)
         {
             Analytics.onPause();

@@ -84,6 +84,10 @@ public class JobTests : Table
 		Assert.Contains("Hint: Stock flashing\n", Run("tap Prompt"));
 		Deal("Stock", "B0 Heart:5", "B1 Spade:6");
 		Assert.Contains("Hint: Heart_5 -> B1\n", Run("tap Prompt"));
+		Deal("Stock", "B0 Heart:5");
+		Game.promptTween = null;
+		Assert.Contains("Hint: Stock flashing\n", Run("tap Prompt"));
+		Assert.DoesNotContain("Hint:", Run("tap Heart:5"));
 	}
 
 	[Fact]
@@ -173,11 +177,13 @@ public class JobTests : Table
 		Host.Frames(1);
 		Assert.Equal(100, ADManger.ADHight);
 		Assert.Equal(100, Host.Find("MenuBar").transform.localPosition.y);
+		int offline = Printed.Length;
 		Host.Start(true, 1);
 		ADManger.Show();
 		ADManger.ShowInterstitial();
-		string shown = Run();
+		string shown = Printed.Substring(offline) + Run();
 		Assert.DoesNotContain("Ads: init", shown);
+		Assert.DoesNotContain("Ads: create banner", shown);
 		Assert.DoesNotContain("Ads: show interstitial", shown);
 		Assert.Contains("Banner: none", shown);
 	}

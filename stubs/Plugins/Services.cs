@@ -24,6 +24,7 @@ public class GoogleMobileAdBanner
 public static class GoogleMobileAd
 {
 	public static EventDispatcher controller = new EventDispatcher();
+	static bool interstitialLoaded;
 
 	public static void Init() { Console.WriteLine("Ads: init"); }
 	public static void SetBannersUnitID(string android, string ios, string wp) { Console.WriteLine("Ads: banner unit " + android); }
@@ -39,14 +40,27 @@ public static class GoogleMobileAd
 		return banner;
 	}
 
+	/// <summary>A new load drops the loaded ad; the next one arrives on the next frame.</summary>
 	public static void LoadInterstitialAd()
 	{
 		Console.WriteLine("Ads: load interstitial");
-		controller.dispatch("on_interstitial_ad_loaded");
+		interstitialLoaded = false;
+		Engine.later.Add(() =>
+		{
+			interstitialLoaded = true;
+			controller.dispatch("on_interstitial_ad_loaded");
+		});
 	}
 
+	/// <summary>Only a loaded ad is shown, once.</summary>
 	public static void ShowInterstitialAd()
 	{
+		if (!interstitialLoaded)
+		{
+			Console.WriteLine("Ads: no interstitial loaded");
+			return;
+		}
+		interstitialLoaded = false;
 		Console.WriteLine("Ads: show interstitial");
 		controller.dispatch("on_interstitial_ad_opened");
 	}

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public delegate void AndroidJavaRunnable();
 
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		protected string className;
 
@@ -44,6 +44,8 @@ namespace UnityEngine
 		{
 			return Call<T>(method, args);
 		}
+
+		public void Dispose() { }
 
 		public override string ToString()
 		{

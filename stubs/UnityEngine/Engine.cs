@@ -13,6 +13,8 @@ namespace UnityEngine
 		internal static bool loading;
 		internal static string pendingLevel;
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+		/// <summary>What a stand-in service finishes at the start of the next frame.</summary>
+		public static List<Action> later = new List<Action>();
 		public static float step = 1 / 30f;
 		public static string loadedLevel;
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
@@ -22,6 +24,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in all.ToArray()) Kill(g);
 			pendingDestroy.Clear();
+			later.Clear();
 			scenes.Clear();
 			pendingLevel = loadedLevel = null;
 			Time.time = 0;
@@ -47,6 +50,11 @@ namespace UnityEngine
 		{
 			Time.deltaTime = step;
 			Time.time += step;
+			foreach (Action a in later.ToArray())
+			{
+				later.Remove(a);
+				a();
+			}
 			List<MonoBehaviour> live = new List<MonoBehaviour>();
 			foreach (GameObject g in all.ToArray())
 				foreach (Component c in g.components.ToArray())

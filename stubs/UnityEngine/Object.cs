@@ -156,6 +156,16 @@ namespace UnityEngine
 		{
 			return gameObject.GetComponent<T>();
 		}
+
+		/// <summary>The first on this object or below it, depth first; inactive ones only if asked.</summary>
+		public T GetComponentInChildren<T>(bool includeInactive) where T : class
+		{
+			if (!includeInactive && !gameObject.activeInHierarchy) return null;
+			T found = GetComponent<T>();
+			for (int i = 0; found == null && i < transform.childCount; i++)
+				found = transform.GetChild(i).GetComponentInChildren<T>(includeInactive);
+			return found;
+		}
 	}
 
 	public class Behaviour : Component
@@ -168,9 +178,6 @@ namespace UnityEngine
 		internal bool awoken;
 		internal bool started;
 	}
-
-	[AttributeUsage(AttributeTargets.All)]
-	public class SerializeField : Attribute { }
 
 	public class BoxCollider : Component { }
 }
