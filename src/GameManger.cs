@@ -307,16 +307,16 @@ public class GameManger : MonoBehaviour {
 	public Queue GetInQueue(PokerObject pokerObj)
 	{
 		Queue ret = null;
-		float f = 0.0f;
+		float maxOverlap = 0.0f;
 		// Foundation piles are checked first. A foundation with any overlap wins over every
 		// tableau pile, even one that overlaps more.
 		for(int i=0;i<aQueue.Length;i++)
 		{
 			Queue q = aQueue[i];
-			float distance = PokerOverlaps(pokerObj,q);
-			if(distance > f)
+			float overlap = PokerOverlaps(pokerObj,q);
+			if(overlap > maxOverlap)
 			{
-				f = distance;
+				maxOverlap = overlap;
 				ret = q;
 			}
 		}
@@ -324,10 +324,10 @@ public class GameManger : MonoBehaviour {
 		for(int i=0;i<bQueue.Length;i++)
 		{
 			Queue q = bQueue[i];
-			float distance = PokerOverlaps(pokerObj,q);
-			if(distance > f)
+			float overlap = PokerOverlaps(pokerObj,q);
+			if(overlap > maxOverlap)
 			{
-				f = distance;
+				maxOverlap = overlap;
 				ret = q;
 			}
 		}
@@ -348,23 +348,22 @@ public class GameManger : MonoBehaviour {
 		Vector4 targetRect = new Vector4(queueRect.x,queueRect.x + queueRect.width,
 		                              queueRect.y - queueRect.height,queueRect.y);
 
-		// The extents are crossed here, so the return value is a ranking score for the closest
-		// pile and not a true overlap area. Zero means no overlap.
+		// The overlap's edges give its area, which ranks the closest pile. Zero means no overlap.
 		float left = Mathf.Max(curPokerObjRect.x,targetRect.x);
-		float right = Mathf.Max(curPokerObjRect.z,targetRect.z);
-		float top = Mathf.Min(curPokerObjRect.y,targetRect.y);
-		float bottom = Mathf.Min(curPokerObjRect.w,targetRect.w);
+		float bottom = Mathf.Max(curPokerObjRect.z,targetRect.z);
+		float right = Mathf.Min(curPokerObjRect.y,targetRect.y);
+		float top = Mathf.Min(curPokerObjRect.w,targetRect.w);
 		
-		if(left > top)
+		if(left > right)
 		{
 			return 0;
 		}
-		if(right > bottom)
+		if(bottom > top)
 		{
 			return 0;
 		}
 		
-		return (top - left) * (bottom - right);
+		return (right - left) * (top - bottom);
 	}
 
 	//获取扑克堆碰撞器 矩形
@@ -373,10 +372,10 @@ public class GameManger : MonoBehaviour {
 		Vector3 uiRootPos = uiRootTran.InverseTransformPoint(queueObj.transform.position);
 		// The pile's hit area is one card tall plus the pile's pokersDistance, so it reaches down
 		// over the fanned cards.
-		int y = pokerSizeY + (int)queueObj.pokersDistance;
+		int height = pokerSizeY + (int)queueObj.pokersDistance;
 		// The rect is centred on the transform. Its x is the left edge and its y is the top edge,
 		// half a card above the centre.
-		Rect r = new Rect((int)(uiRootPos.x - pokerSizeX * 0.5f),(int)(uiRootPos.y + pokerSizeY * 0.5f) ,pokerSizeX,y);
+		Rect r = new Rect((int)(uiRootPos.x - pokerSizeX * 0.5f),(int)(uiRootPos.y + pokerSizeY * 0.5f) ,pokerSizeX,height);
 		return r;
 	}
 	//扑克碰撞器 
