@@ -649,13 +649,13 @@ public class GameManger : MonoBehaviour {
 		{
 			if(!canPrompt)
 			{
-				bool dwControl = false;
-				// dwControl lets the first pass run even though i starts at its end value. The
+				bool started = false;
+				// Until started is set, the first pass runs even though i starts at its end value. The
 				// loop steps i down from the first open card and wraps to the top of the stack,
 				// checking each card once.
-				for(int i = cardsQueue.getFirstOpenPoker.id; !dwControl || i != cardsQueue.getFirstOpenPoker.id;)
+				for(int i = cardsQueue.getFirstOpenPoker.id; !started || i != cardsQueue.getFirstOpenPoker.id;)
 				{
-					dwControl = true;
+					started = true;
 					PokerObject topPoker = cardsQueue.GetPoker(i);
 					if(topPoker != null)
 					{
@@ -684,10 +684,10 @@ public class GameManger : MonoBehaviour {
 			if(!canPrompt)
 			{
 				
-				bool dwControl = false;
-				for(int i = cardsQueue.getFirstOpenPoker.id; !dwControl || i != cardsQueue.getFirstOpenPoker.id;)
+				bool started = false;
+				for(int i = cardsQueue.getFirstOpenPoker.id; !started || i != cardsQueue.getFirstOpenPoker.id;)
 				{
-					dwControl = true;
+					started = true;
 					PokerObject topPoker = cardsQueue.GetPoker(i);
 					if(topPoker != null)
 					{
@@ -759,14 +759,14 @@ public class GameManger : MonoBehaviour {
 			{
 				// Each pile is rebuilt from the snapshot, and every card's index and data are
 				// reset to what they were before the move.
-				List<PokerHistoryItem> avt = ph.aPokerQueue[i];
+				List<PokerHistoryItem> items = ph.aPokerQueue[i];
 				List<PokerObject> list = new List<PokerObject>();
-				for(int j=0;j<avt.Count;j++)
+				for(int j=0;j<items.Count;j++)
 				{
-					PokerHistoryItem pt = avt[j];
-					PokerObject pok = pt.pokerObj;
+					PokerHistoryItem item = items[j];
+					PokerObject pok = item.pokerObj;
 					list.Add(pok);
-					pok.Set(j,pt.date);
+					pok.Set(j,item.date);
 				}
 				inter.aQueue[i].Clear();
 				inter.aQueue[i].AddRange(list);
@@ -775,14 +775,14 @@ public class GameManger : MonoBehaviour {
 
 			for(int i=0;i<inter.bQueue.Length;i++)
 			{
-				List<PokerHistoryItem> avt = ph.bPokerQueue[i];
+				List<PokerHistoryItem> items = ph.bPokerQueue[i];
 				List<PokerObject> list = new List<PokerObject>();
-				for(int j=0;j<avt.Count;j++)
+				for(int j=0;j<items.Count;j++)
 				{
-					PokerHistoryItem pt = avt[j];
-					PokerObject pok = pt.pokerObj;
+					PokerHistoryItem item = items[j];
+					PokerObject pok = item.pokerObj;
 					list.Add(pok);
-					pok.Set(j,pt.date);
+					pok.Set(j,item.date);
 				}
 				inter.bQueue[i].Clear();
 				inter.bQueue[i].AddRange(list);
@@ -790,14 +790,14 @@ public class GameManger : MonoBehaviour {
 			}
 			if(inter.cardsQueue != null)
 			{
-				List<PokerHistoryItem> avt = ph.oPokerQueue;
+				List<PokerHistoryItem> items = ph.oPokerQueue;
 				List<PokerObject> list = new List<PokerObject>();
-				for(int i=0;i<avt.Count;i++)
+				for(int i=0;i<items.Count;i++)
 				{
-					PokerHistoryItem pt = avt[i];
-					PokerObject pok = pt.pokerObj;
+					PokerHistoryItem item = items[i];
+					PokerObject pok = item.pokerObj;
 					list.Add(pok);
-					pok.Set(i,pt.date);
+					pok.Set(i,item.date);
 				}
 				inter.cardsQueue.Clear();
 				inter.cardsQueue.AddRange(list);
