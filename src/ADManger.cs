@@ -35,9 +35,7 @@ public class ADManger : MonoBehaviour {
 	static string androidBanner = "YOUR_ANDROID_BANNER_UNIT_ID";
 	static string androidInterstitial = "YOUR_ANDROID_INTERSTITIAL_UNIT_ID";
 	public static string getAdmobBannerId { get {
-			string id = string.Empty;
-			id = androidBanner;
-			return id;
+			return androidBanner;
 		}
 	}
 	//iOS

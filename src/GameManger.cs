@@ -66,7 +66,6 @@ public class GameManger : MonoBehaviour {
 	{
 		get
 		{
-			bool allWined = true;
 			foreach(Queue q in aQueue)
 			{
 				// A win needs all four foundations full with 13 cards each, which is the whole
@@ -77,11 +76,8 @@ public class GameManger : MonoBehaviour {
 				}
 			}
 			
-			if(allWined)
-			{
-				gameOver = true;
-			}
-			return allWined;
+			gameOver = true;
+			return true;
 		}
 	}
 	

@@ -214,7 +214,6 @@ public class Queue:MonoBehaviour{
 		if(type==QueueType.CardsQueue){
 			return;
 		}
-		PokerObject parPoker=pokers[pokerID];
 		for(int i=pokerID+1;i<pokerCount;i++){
 			PokerObject pok=pokers[i];
 			float dis=closeDistance;

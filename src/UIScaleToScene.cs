@@ -14,7 +14,7 @@ public class UIScaleToScene : MonoBehaviour {
 	}
 	void Update () {
 		// Runs every frame. A 1920x1080 screen with activeHeight 720 gives 1280 + 4 = 1284.
-		uiSprite.width = (int)(Screen.width*1.0f/ Screen.height*1.0f *uiRoot.activeHeight)+4;		 
+		uiSprite.width = (int)(Screen.width*1.0f/ Screen.height *uiRoot.activeHeight)+4;		 
 	
 	}
 }
