@@ -414,7 +414,7 @@ public class GameManger : MonoBehaviour {
 
 			return true;
 		}
-		Debug.Log("Type:"+pokerObj[0].getDate.type.ToString() +" ID:"+ pokerObj[0].getDate.id + " DontCanSwitch");
+		Debug.Log("Type:"+pokerObj[0].getData.type.ToString() +" ID:"+ pokerObj[0].getData.id + " DontCanSwitch");
 		return false;
 	}
 	
@@ -424,15 +424,15 @@ public class GameManger : MonoBehaviour {
 		// A foundation takes the same suit one rank higher. An empty foundation takes only id 0.
 		if(targetQueue.pokerCount != 0)
 		{
-			if(pokerObj.getDate.type == targetQueue.lastPokerDate.type 
-			   && pokerObj.getDate.id - targetQueue.lastPokerDate.id == 1)
+			if(pokerObj.getData.type == targetQueue.lastPokerData.type 
+			   && pokerObj.getData.id - targetQueue.lastPokerData.id == 1)
 			{
 				return true;
 			}
 		}
 		else
 		{
-			if(pokerObj.getDate.id == 0)
+			if(pokerObj.getData.id == 0)
 			{
 				return true;
 			}
@@ -457,22 +457,22 @@ public class GameManger : MonoBehaviour {
 				// A tableau pile takes a card one rank lower of the other colour, Box/Heart
 				// against Plum/Spade. An empty pile takes only id 12. Only the first card of a
 				// moved run is checked.
-				if(targetQueue.lastPokerDate.id - pokerObj[0].getDate.id == 1)
+				if(targetQueue.lastPokerData.id - pokerObj[0].getData.id == 1)
 				{
 					//检测花色
-					if(targetQueue.lastPokerDate.type == PokerColorType.Box
-					   || targetQueue.lastPokerDate.type == PokerColorType.Heart)
+					if(targetQueue.lastPokerData.type == PokerColorType.Box
+					   || targetQueue.lastPokerData.type == PokerColorType.Heart)
 					{
-						if(pokerObj[0].getDate.type == PokerColorType.Plum
-						   || pokerObj[0].getDate.type == PokerColorType.Spade)
+						if(pokerObj[0].getData.type == PokerColorType.Plum
+						   || pokerObj[0].getData.type == PokerColorType.Spade)
 						{
 							return true;
 						}
 					}
 					else 
 					{
-						if(pokerObj[0].getDate.type == PokerColorType.Box
-						   || pokerObj[0].getDate.type == PokerColorType.Heart)
+						if(pokerObj[0].getData.type == PokerColorType.Box
+						   || pokerObj[0].getData.type == PokerColorType.Heart)
 						{
 							return true;
 						}
@@ -481,7 +481,7 @@ public class GameManger : MonoBehaviour {
 			}
 			else
 			{
-				if(pokerObj[0].getDate.id == 12)
+				if(pokerObj[0].getData.id == 12)
 				{
 					return true;
 				}
@@ -621,7 +621,7 @@ public class GameManger : MonoBehaviour {
 			{
 				PokerObject topPoker = bq.getFirstOpenPoker;
 				if(topPoker != null)
-				if(topPoker.getDate.id == 12 && topPoker == bq.GetPoker(0))
+				if(topPoker.getData.id == 12 && topPoker == bq.GetPoker(0))
 				{
 					topPoker = null;
 				}
@@ -762,7 +762,7 @@ public class GameManger : MonoBehaviour {
 					PokerHistoryItem item = items[j];
 					PokerObject pok = item.pokerObj;
 					list.Add(pok);
-					pok.Set(j,item.date);
+					pok.Set(j,item.data);
 				}
 				inter.aQueue[i].Clear();
 				inter.aQueue[i].AddRange(list);
@@ -778,7 +778,7 @@ public class GameManger : MonoBehaviour {
 					PokerHistoryItem item = items[j];
 					PokerObject pok = item.pokerObj;
 					list.Add(pok);
-					pok.Set(j,item.date);
+					pok.Set(j,item.data);
 				}
 				inter.bQueue[i].Clear();
 				inter.bQueue[i].AddRange(list);
@@ -793,7 +793,7 @@ public class GameManger : MonoBehaviour {
 					PokerHistoryItem item = items[i];
 					PokerObject pok = item.pokerObj;
 					list.Add(pok);
-					pok.Set(i,item.date);
+					pok.Set(i,item.data);
 				}
 				inter.cardsQueue.Clear();
 				inter.cardsQueue.AddRange(list);

@@ -16,7 +16,7 @@ public class Poker
 }
 public class PokerHistoryItem{
 	public PokerObject pokerObj;
-	public Poker date;
+	public Poker data;
 	/// <summary>
 	/// Copies the card data so the snapshot is not changed when the live card is flipped later.
 	/// </summary>
@@ -26,7 +26,7 @@ public class PokerHistoryItem{
 		po.type=pokerD.type;
 		po.isOpen=pokerD.isOpen;
 		po.id=pokerD.id;
-		date=po;
+		data=po;
 	}
 }
 /// <summary>
@@ -43,19 +43,19 @@ public class PokerHistory{
 			// Dictionary.Add throws if two queues share an id.
 			ph.aPokerQueue.Add(aq.id,new List<PokerHistoryItem>());
 			foreach(PokerObject pok in aq.getAllPokers){
-				PokerHistoryItem phi=new PokerHistoryItem(pok,pok.getDate);
+				PokerHistoryItem phi=new PokerHistoryItem(pok,pok.getData);
 				ph.aPokerQueue[aq.id].Add(phi);
 			}
 		}
 		foreach(Queue aq in bqueue){
 			ph.bPokerQueue.Add(aq.id,new List<PokerHistoryItem>());
 			foreach(PokerObject pok in aq.getAllPokers){
-				PokerHistoryItem phi=new PokerHistoryItem(pok,pok.getDate);
+				PokerHistoryItem phi=new PokerHistoryItem(pok,pok.getData);
 				ph.bPokerQueue[aq.id].Add(phi);
 			}
 		}
 		foreach(PokerObject pok in oqueue.getAllPokers){
-			PokerHistoryItem phi=new PokerHistoryItem(pok,pok.getDate);
+			PokerHistoryItem phi=new PokerHistoryItem(pok,pok.getData);
 			ph.oPokerQueue.Add(phi);
 		}
 		return ph;

@@ -15,29 +15,29 @@ public class PokerObject:MonoBehaviour{
 	public Vector3 targetPosition;
 	private Transform myTran;
 	public bool isDrag;
-	private Poker pokerDate;
+	private Poker pokerData;
 	private int spriteDepth;
 	public bool isOpen{
 		get{
-			if(pokerDate==null){
+			if(pokerData==null){
 				return false;
 			}
-			return pokerDate.isOpen;
+			return pokerData.isOpen;
 		}
 		set{
 			// This throws if Set has not yet given the card its data; the getter instead returns
 			// false in that case.
-			pokerDate.isOpen=value;
+			pokerData.isOpen=value;
 		}
 	}
-	public Poker getDate{
+	public Poker getData{
 		get {
-			return pokerDate;
+			return pokerData;
 		}
 	}
-	public void Set(int listID, Poker date){
+	public void Set(int listID, Poker data){
 		Init(listID);
-		pokerDate=date;
+		pokerData=data;
 		boxCollider=GetComponent<BoxCollider>();
 		myTran=transform;
 	}
@@ -67,7 +67,7 @@ public class PokerObject:MonoBehaviour{
 			}
 			// The sprite name is the suit type followed by "_" and the id, and it must match the
 			// atlas entries.
-			sprite.spriteName=pokerDate.type.ToString()+"_"+pokerDate.id;
+			sprite.spriteName=pokerData.type.ToString()+"_"+pokerData.id;
 		}else{
 			if(sprite.atlas!=GameManger.inter.pokerBackgroundAtlas){
 				sprite.atlas=GameManger.inter.pokerBackgroundAtlas;

@@ -64,7 +64,7 @@ public class Prompt:MonoBehaviour{
 
 
 			UISprite sprite=pokInstance.GetComponent<UISprite>();
-			sprite.spriteName=pokers[i].getDate.type.ToString()+"_"+pokers[i].getDate.id;
+			sprite.spriteName=pokers[i].getData.type.ToString()+"_"+pokers[i].getData.id;
 			// Depth 200 and up keeps the ghost cards above the real cards, whose depth during a
 			// drag reaches about 60 plus the pile size.
 			sprite.depth=200+i;

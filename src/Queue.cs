@@ -69,10 +69,10 @@ public class Queue:MonoBehaviour{
 			return null;
 		}
 	}
-	public Poker lastPokerDate{
+	public Poker lastPokerData{
 		get{
 			if(pokerCount>0){
-				return pokers[pokerCount-1].getDate;
+				return pokers[pokerCount-1].getData;
 			}
 			return null;
 		}
