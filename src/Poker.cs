@@ -47,11 +47,11 @@ public class PokerHistory{
 				ph.aPokerQueue[aq.id].Add(phi);
 			}
 		}
-		foreach(Queue aq in bqueue){
-			ph.bPokerQueue.Add(aq.id,new List<PokerHistoryItem>());
-			foreach(PokerObject pok in aq.getAllPokers){
+		foreach(Queue bq in bqueue){
+			ph.bPokerQueue.Add(bq.id,new List<PokerHistoryItem>());
+			foreach(PokerObject pok in bq.getAllPokers){
 				PokerHistoryItem phi=new PokerHistoryItem(pok,pok.getData);
-				ph.bPokerQueue[aq.id].Add(phi);
+				ph.bPokerQueue[bq.id].Add(phi);
 			}
 		}
 		foreach(PokerObject pok in oqueue.getAllPokers){
