@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on.</summary>
+/// <summary>The rules the play rests on: the moves, the score and the stock's layout.</summary>
 public class RuleTests : Table
 {
 	static List<PokerObject> Move(string pile, int from)

@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job, through the host and the scenes it builds.</summary>
-public class JobTests : Table
+/// <summary>Plays each part of the game through the host and the scenes it builds.</summary>
+public class PlayTests : Table
 {
 	[Fact]
 	public void StartSetsUpTheManagersAndLoadsGame()
