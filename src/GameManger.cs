@@ -646,8 +646,8 @@ public class GameManger : MonoBehaviour {
 			if(!canPrompt)
 			{
 				bool started = false;
-				// Until started is set, the first pass runs even though i starts at its end value. The
-				// loop steps i down from the first open card and wraps to the top of the stack,
+				// Until started is set, the first pass runs even though i starts at its end value.
+				// The loop steps i down from the first open card and wraps to the top of the stack,
 				// checking each card once.
 				for(int i = cardsQueue.getFirstOpenPoker.id; !started || i != cardsQueue.getFirstOpenPoker.id;)
 				{
